@@ -19,9 +19,13 @@ namespace BELROREN
         {
             //Gets the number of items to be guessed from the user and converts
             Console.WriteLine("Please enter the number of positions you would like:");
-            // Non-numeric input makes Convert.ToInt32 throw. A negative count makes the array
-            // allocation throw, while 0 skips the turn loop and declares victory straight away.
-            int numPositions = Convert.ToInt32(Console.ReadLine());
+            int numPositions = ReadNumber();
+            //Tests whether the value entered is below 1
+            while (numPositions < 1)
+            {
+                Console.WriteLine("That number is less than 1, please try again");
+                numPositions = ReadNumber();
+            }
 
             //Declares and initialises the victory condition counter to 0, and starts the turn counter at 1
             int victory = 0;
@@ -34,12 +38,12 @@ namespace BELROREN
             //Gets the maximum value for the numbers within the array
             Console.WriteLine("Please enter the maximum number value you would like:");
             Console.WriteLine("The maximum value is 9");
-            int maxValue = Convert.ToInt32(Console.ReadLine());
-            //Tests whether the value entered exceeded the maximum
-            while (maxValue > 9)
+            int maxValue = ReadNumber();
+            //Tests whether the value entered exceeded the maximum or is below 1
+            while (maxValue > 9 || maxValue < 1)
             {
                 Console.WriteLine("That number is greater than 9, please try again");
-                maxValue = Convert.ToInt32(Console.ReadLine());
+                maxValue = ReadNumber();
             }
 
 
@@ -48,8 +52,7 @@ namespace BELROREN
             for (int i = 0; i < array.Length; i++)
             {
                 // The upper bound of Next is exclusive, so the + 1 makes maxValue itself possible.
-                // The digits range from 1 to maxValue. A maxValue below 1 is not rejected, and
-                // Next throws when its upper bound is less than its lower bound.
+                // The digits range from 1 to maxValue.
                 array[i] = rnd.Next(1, maxValue+1);
             }
 
@@ -67,12 +70,12 @@ namespace BELROREN
                 {
                     //Declares and initialises a variable to be filled with input from the user
                     Console.WriteLine("Please enter a number for position {0}", j+1);
-                    int guess = Convert.ToInt32(Console.ReadLine());
+                    int guess = ReadNumber();
                     // A guess of 0 passes this check but can never match a code digit.
                     while (guess > maxValue || guess < 0)
                     {
                         Console.WriteLine("That number is greater than your maximum of {0}, please try again", maxValue);
-                        guess = Convert.ToInt32(Console.ReadLine());
+                        guess = ReadNumber();
 
                     }
                     //Adds the value to the array
@@ -212,6 +215,20 @@ namespace BELROREN
             {
                 Finish();
             }
+        }
+
+        //Reads a whole number from the user, asking again until one is entered
+        //Closed input gives 0, as Convert.ToInt32 does for null
+        static int ReadNumber()
+        {
+            string input = Console.ReadLine();
+            int number;
+            while (!int.TryParse(input, out number) && input != null)
+            {
+                Console.WriteLine("That is not a whole number, please try again");
+                input = Console.ReadLine();
+            }
+            return number;
         }
     }
 }

@@ -33,12 +33,13 @@ namespace BELROREN.Tests
         }
 
         [Fact]
-        public void WholeGameAsksAgainForOutOfRangeValuesAndCongratulatesWithTheTurnCount()
+        public void WholeGameAsksAgainForNonNumericAndOutOfRangeValuesAndCongratulatesWithTheTurnCount()
         {
-            string output = Play("", "2", "12", "1", "0", "1", "1", "5", "1", "n");
+            string output = Play("", "two", "2", "12", "-1", "1", "0", "1", "1", "5", "1", "n");
 
             Assert.StartsWith("Hello and welcome to Mastermind!", output);
-            Assert.Contains("That number is greater than 9, please try again", output);
+            Assert.Contains("That is not a whole number, please try again", output);
+            Assert.Equal(2, Count(output, "That number is greater than 9, please try again"));
             Assert.Contains("Your guess is:\n01\nNumber of white pieces: 0\n\nNumber of black pieces: 1\n", output);
             Assert.Contains("Turn 2", output);
             Assert.Contains("That number is greater than your maximum of 1, please try again", output);
