@@ -32,7 +32,7 @@ namespace BELROREN
             int guessCounter = 1;
 
             //Creates an array of the chosen size
-            int[] array = new int[numPositions];
+            int[] codeArray = new int[numPositions];
 
 
             //Gets the maximum value for the numbers within the array
@@ -49,11 +49,11 @@ namespace BELROREN
 
             //Creates a new random variable for the array to be filled with random numbers
             Random rnd = new Random();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < codeArray.Length; i++)
             {
                 // The upper bound of Next is exclusive, so the + 1 makes maxValue itself possible.
                 // The digits range from 1 to maxValue.
-                array[i] = rnd.Next(1, maxValue+1);
+                codeArray[i] = rnd.Next(1, maxValue+1);
             }
 
 
@@ -94,7 +94,7 @@ namespace BELROREN
                 }
 
                 //Compares code and guess array, then returns the numbers of key pegs
-                victory = CompareArrays(array, guessArray, numPositions);
+                victory = CompareArrays(codeArray, guessArray, numPositions);
 
                 guessCounter++;
             }
