@@ -122,17 +122,17 @@ namespace BELROREN
 
 
             //Makes clone arrays to avoid changing codeArray and guessArray
-            int[] array1 = new int[arraySize];
-            int[] array2 = new int[arraySize];
+            int[] codeCopy = new int[arraySize];
+            int[] guessCopy = new int[arraySize];
 
             for (int i = 0; i < arraySize; i++)
             {
-                array1[i] = codeArray[i];
+                codeCopy[i] = codeArray[i];
             }
 
             for (int i = 0; i < arraySize; i++)
             {
-                array2[i] = guessArray[i];
+                guessCopy[i] = guessArray[i];
             }
 
 
@@ -148,14 +148,14 @@ namespace BELROREN
                     // this pass counts exact position matches only. Each matched pair is blanked
                     // on both sides with different values (0 in the guess, -1 in the code) so
                     // neither can match again in the white pass.
-                    if (array2[i] == array1[j] && i == j)
+                    if (guessCopy[i] == codeCopy[j] && i == j)
                     {
                         numBlack++;
                         // A guess of 0 is allowed as input but never appears in the code, since
                         // code digits start at 1, so marking with 0 cannot create a false white
                         // match.
-                        array2[i] = 0;
-                        array1[j] = -1;
+                        guessCopy[i] = 0;
+                        codeCopy[j] = -1;
                         break;
                     }
                 }
@@ -171,10 +171,10 @@ namespace BELROREN
                     // Only unmatched entries can still be equal here: a blanked guess is 0 or
                     // below and a blanked code entry is negative, while code digits are at least
                     // 1.
-                    if (array2[i] == array1[j])
+                    if (guessCopy[i] == codeCopy[j])
                     {
                         //Avoids pushing same number twice
-                        array1[j] = substitute;
+                        codeCopy[j] = substitute;
                         numWhite++;
                         //Allows for multiple white pegs
                         substitute--;
